@@ -120,7 +120,10 @@ namespace Welririx.UI.Web {
 		/// <summary>Runs the active applet's event or rule; the first argument is the source control.</summary>
 		public Result Click(string method, params string[] args) {
 			Active.VContext.SourceID = args.Length > 0 ? args[0] : null;
-			MethodInfo m = Active.GetType().GetMethods().First(x => x.Name == method);
+			MethodInfo m = Active.GetType().GetMethods().FirstOrDefault(x => x.Name == method);
+			if (m == null) {
+				throw new MissingMethodException(Active.GetType().Name, method);
+			}
 			return (Result)m.Invoke(Active, m.GetParameters().Length == 0 ? new object[0] : new object[] { args });
 		}
 
