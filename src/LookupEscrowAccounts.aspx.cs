@@ -48,6 +48,8 @@ namespace Welririx.Resources.Escrow{
         protected GridColumn gcAddress1;
         protected EditBox srFromTransactionDate;
         protected EditBox srToTransactionDate;
+        protected EditBox srFromStatusDate;
+        protected EditBox srToStatusDate;
         protected GridColumn gridColumn6;
         private void Page_Load(object sender, System.EventArgs e) {
         }

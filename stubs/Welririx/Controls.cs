@@ -21,7 +21,7 @@ namespace Welririx.UI.Web.Controls {
 				if (!ID.EndsWith("Date")) {
 					return base.Value;
 				}
-				return Posted == null ? DateTime.MinValue : DateTime.Parse(Posted);
+				return string.IsNullOrEmpty(Posted) ? DateTime.MinValue : DateTime.Parse(Posted);
 			}
 		}
 	}

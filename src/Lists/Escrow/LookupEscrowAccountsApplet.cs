@@ -72,7 +72,7 @@ namespace Welririx.Resources.Escrow {
           escrowAccount.AccountHolder.Identity.LastName = this.GetControlValueContaining("ebLastName").ToString();
           escrowAccount.AccountHolder.Identity.FirstName = this.GetControlValueContaining("ebFirstName").ToString();
           if ( (escrowAccount.AccountNumber == "") 
-            && (escrowAccount.AccountType.Code == " ")
+            && (escrowAccount.AccountType.Code == "")
             && (escrowAccount.AccountHolder.Identity.LastName == "")
             && (escrowAccount.AccountHolder.Identity.FirstName == "")
             && (fromTransactionDate == DateTime.MinValue.ToString())
@@ -127,11 +127,11 @@ namespace Welririx.Resources.Escrow {
               for(;count1<escrowAccountsToDelete.Length;count1++) {
                 if(escrowAccountsToDelete[count1] != null) { 
                   accountNumber = escrowAccountsToDelete[count1].AccountNumber;
-                  escrowAccounts.Remove(escrowAccountsToDelete[count1]);
                   result = escrowAccountsToDelete[count1].DeleteEscrowAccount();
                   if (!result.IsSuccess) {    // bail out on a failure
                     break;
                   }
+                  escrowAccounts.Remove(escrowAccountsToDelete[count1]);
                 }
               }
               grid.Refresh(true);
