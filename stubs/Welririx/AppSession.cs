@@ -50,6 +50,9 @@ namespace Welririx.UI.Web {
 						return found;
 					}
 				}
+				if (pass == 1) {
+					break;
+				}
 				var loaded = new HashSet<string>(AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).Select(a => a.GetName().Name));
 				foreach (string dll in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll").Where(f => !loaded.Contains(Path.GetFileNameWithoutExtension(f)))) {
 					try {
