@@ -94,19 +94,6 @@ public class BusinessTierTests {
 	}
 
 	[Fact]
-	public void TransferMovesTheAmountOutOfThisAccountIntoTheTarget() {
-		EscrowAccount source = Added("A-1");
-		EscrowAccount target = Added("A-2", 50);
-		Deposit(source, 80);
-		Assert.Equal(6699984, source.TransferFunds(target.EscrowAccountKey, new EscrowTransaction { Session = session, TransactionAmount = 51 }).Code);
-		Assert.True(source.TransferFunds(target.EscrowAccountKey, new EscrowTransaction { Session = session, TransactionAmount = 30 }).IsSuccess);
-		target.LoadByKey();
-		Assert.Equal(30, target.Balance);
-		Assert.Equal(50, source.Balance);
-		Assert.Equal(target.EscrowAccountKey, session.Store.Table("EscrowTransaction").Values.Cast<EscrowTransaction>().Last().OtherAccountKey);
-	}
-
-	[Fact]
 	public void TheCollectionLoadsCopiesOfTheMatchingAccounts() {
 		session.Contacts[5] = new ContactIdentity { LastName = "Smith", FirstName = "Ann" };
 		EscrowAccount smith = Added("A-100");

@@ -118,6 +118,9 @@ public class MoneyJobTests : Jobs {
 		session.Click("OnAddTransfer");
 		Assert.Equal(80, Stored(key).Balance);
 		Assert.Equal(20, Stored(other).Balance);
+		var transfer = (EscrowTransaction)session.Store.Table("EscrowTransaction").Values.Last();
+		Assert.Equal(key, transfer.EscrowAccountKey);
+		Assert.Equal(other, transfer.OtherAccountKey);
 	}
 
 	[Fact]
