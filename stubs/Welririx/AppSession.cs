@@ -64,11 +64,17 @@ namespace Welririx.UI.Web {
 			return null;
 		}
 
-		private static Type FindType(string moniker) {
+		/// <summary>FindType, remembered under the key (a miss too).</summary>
+		internal static Type CachedType(string key, Func<Type, bool> match) {
 			Type type;
-			if (!types.TryGetValue(moniker, out type)) {
-				types[moniker] = type = FindType(t => t.FullName == moniker);
+			if (!types.TryGetValue(key, out type)) {
+				types[key] = type = FindType(match);
 			}
+			return type;
+		}
+
+		private static Type FindType(string moniker) {
+			Type type = CachedType(moniker, t => t.FullName == moniker);
 			if (type == null) {
 				throw new TypeLoadException("No class for " + moniker);
 			}

@@ -91,7 +91,7 @@ namespace Welririx.UI.Web {
 		private Result ShowView(string path) {
 			VContext.Page = new Page();
 			Filled.Clear();
-			Type type = AppSession.FindType(t => t.Name == Path.GetFileNameWithoutExtension(path) && typeof(System.Web.UI.Control).IsAssignableFrom(t));
+			Type type = ViewClass(path);
 			if (type != null && !type.IsAbstract && typeof(Page).IsAssignableFrom(type)) {
 				VContext.Page = (Page)Activator.CreateInstance(type);
 			}
@@ -101,8 +101,14 @@ namespace Welririx.UI.Web {
 			return InitialLoad();
 		}
 
+		/// <summary>The code-behind class of a page or user control: the class named as the file.</summary>
+		private static Type ViewClass(string path) {
+			string name = Path.GetFileNameWithoutExtension(path);
+			return AppSession.CachedType("view " + name, t => t.Name == name && typeof(System.Web.UI.Control).IsAssignableFrom(t));
+		}
+
 		protected Result SwapView(string container, string path) {
-			Page.Hold(AppSession.FindType(t => t.Name == Path.GetFileNameWithoutExtension(path) && typeof(System.Web.UI.Control).IsAssignableFrom(t)));
+			Page.Hold(ViewClass(path));
 			Filled[container] = path;
 			return InitialLoad(container);
 		}
