@@ -97,7 +97,7 @@ namespace Welririx.Resources.Escrow{
 
             res = InitInfoViewer(objKey, ESCROW);
             IEscrowAccount eto = (IEscrowAccount)CompList.GetByID(ESCROW);
-            if (eto != null) {
+            if (eto != null && res.IsSuccess) {
                 eto.EscrowAccountKey = Converter.CastToInt(objKey);
                 res = eto.LoadByKey();
                 if ((res.IsSuccess) && (!res.IsNoDataFound)) {

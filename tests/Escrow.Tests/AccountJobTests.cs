@@ -87,7 +87,8 @@ public class AccountJobTests : Jobs {
 
 		session.Click("OnChangeAccountInfo");
 		Set("Escrow.AccountNumber", "A-200");
-		session.Click("OnSaveAccount");
+		Assert.True(session.Click("OnSaveAccount").IsSuccess);
+		Assert.Equal("ChangeEscrowAccountInformationApplet", ActiveName);
 		AssertMessage("message: " + Text("AccountExists"));
 		Assert.Equal("A-150", Stored(key).AccountNumber);
 	}

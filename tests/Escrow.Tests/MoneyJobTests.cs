@@ -109,6 +109,7 @@ public class MoneyJobTests : Jobs {
 		int key = OpenViewer("A-100", 5);
 		Move("OnDepositFunds", "Payment.PaymentAmount", 100, "OnAddDeposit");
 		session.Click("OnXferDifferent");
+		Assert.Equal("~/Resources/Escrow/EscrowAccountTransferOtherContact.aspx", session.Active.Page.Path);
 		Assert.Equal(new[] { other }, ((IEscrowAccountCollection)Get("EscrowAccounts")).Cast<IEscrowAccount>().Select(a => a.EscrowAccountKey));
 		session.Select("gContacts", other);
 		Set("Transaction.TransactionAmount", 30);

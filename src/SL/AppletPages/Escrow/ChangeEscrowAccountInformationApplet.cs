@@ -146,6 +146,7 @@ namespace Welririx.Resources.Escrow {
 								oResult = FindAccountNumber(oEscrowAccount);
 								if (!oResult.IsNoDataFound) {
 									// There is an existing account, so prompt user before continuing
+									save = false;
 									oResult = OpenMessageBox(ACCOUNTEXISTSERROR);
 								}
 							}

@@ -101,7 +101,7 @@ namespace Welririx.Resources.Escrow {
 					oResult = CloseModalView();
 				} else {
 					if (oResult.Code == 6699984) { //Above Max Balance
-						SetValidationMessage("ebMaxBalance", oResult.Description);
+						OpenMessageBox(oResult.Description);
 						oResult = Result.NoDataFound;
 					}
 				}

@@ -94,7 +94,7 @@ namespace Welririx.Resources.Escrow {
 					strField,
 					parms2);
 			}
-			oResult = base.InitialLoad();
+			oResult = oResult + base.InitialLoad();
 			return oResult;
 		}
 	

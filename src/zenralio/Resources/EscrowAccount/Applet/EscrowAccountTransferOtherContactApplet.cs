@@ -111,7 +111,7 @@ namespace Welririx.Resources.Escrow
                         CompList.Add(escrow, ESCROW);
                         CompList.Add(transaction, TRANSACTION);
                         CompList.Add(escrowAccounts, ESCROWACCOUNTS);
-                        r += OpenModalWindow(PagePath + "/EscrowAccountTransferSameContact.aspx", 635, 686, WindowTitle);
+                        r += OpenModalWindow(PagePath + "/EscrowAccountTransferOtherContact.aspx", 635, 686, WindowTitle);
                     }
                     else
                     {
