@@ -82,7 +82,7 @@ namespace Welririx.Resources {
 		}
 
 		public Result AddEscrowAccount() {
-			Result result = Check();
+			Result result = Check(0);
 			if (result.HasFailed) {
 				return result;
 			}
@@ -91,12 +91,12 @@ namespace Welririx.Resources {
 		}
 
 		public Result UpdateEscrowAccount() {
-			Result result = Check();
+			Result result = Check(EscrowAccountKey);
 			return result.HasFailed ? result : Save();
 		}
 
-		private Result Check() {
-			if (Rows.Values.Cast<EscrowAccount>().Any(a => a.AccountNumber == AccountNumber && a.EscrowAccountKey != EscrowAccountKey)) {
+		private Result Check(int ownKey) {
+			if (Rows.Values.Cast<EscrowAccount>().Any(a => a.AccountNumber == AccountNumber && a.EscrowAccountKey != ownKey)) {
 				return Error(6011, "AccountExists");
 			}
 			if (MaxBalance > 0 && (MaxBalance < Balance || MaxBalance < MinimumBalance)) {
@@ -137,7 +137,7 @@ namespace Welririx.Resources {
 
 		/// <summary>Moves the transaction's amount out of this account into the target account.</summary>
 		public Result TransferFunds(int targetAccountKey, IEscrowTransaction transaction) {
-			var target = new EscrowAccount { Session = Session, EscrowAccountKey = targetAccountKey };
+			var target = targetAccountKey == EscrowAccountKey ? this : new EscrowAccount { Session = Session, EscrowAccountKey = targetAccountKey };
 			if (target.LoadByKey().IsNoDataFound) {
 				return Error(6699986, "AccountNotFound");
 			}

@@ -35,6 +35,7 @@ public class BusinessTierTests {
 	public void AddAndUpdateRefuseAUsedNumberAndAMaximumBelowTheMinimum() {
 		EscrowAccount first = Added("A-1");
 		Assert.Equal(2, first.EscrowAccountKey);
+		Assert.Equal(6011, first.AddEscrowAccount().Code);
 		Assert.Equal(6011, Account("A-1").AddEscrowAccount().Code);
 		EscrowAccount second = Added("A-2");
 		second.AccountNumber = "A-1";
@@ -91,6 +92,9 @@ public class BusinessTierTests {
 		Assert.Equal(7, stored.EmployeeID);
 		Assert.Equal(2, stored.PaymentKey);
 		Assert.Single(session.Store.Table("EscrowPayment"));
+		IEscrowTransaction toItself = new EscrowTransaction { Session = session, TransactionAmount = 15 };
+		Assert.True(account.TransferFunds(account.EscrowAccountKey, toItself).IsSuccess);
+		Assert.Equal(40, ((EscrowAccount)session.Store.Table("EscrowAccount")[2]).Balance);
 	}
 
 	[Fact]
