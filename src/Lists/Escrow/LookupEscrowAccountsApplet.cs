@@ -185,17 +185,17 @@ namespace Welririx.Resources.Escrow {
         if ( account.AccountNumber.Length > 0 ) {
           if(account.AccountNumber.IndexOf("%")!=-1) {
             string lastNameEntered = account.AccountNumber;
-            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountNumber", (ComparisonOperator) 6, lastNameEntered));
+            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountNumber", ComparisonOperator.Like, lastNameEntered));
           }
           else {
-            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountNumber", (ComparisonOperator) 0x02, account.AccountNumber));
+            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountNumber", ComparisonOperator.Equal, account.AccountNumber));
           }
         }
         //
         // Resources, EscrowAccount.AccountType.Code, EQ, SSSSS
         // 
         if ( account.AccountType.Code.Length > 0 ) {
-          operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountType.Code", (ComparisonOperator) 0x02, account.AccountType.Code));
+          operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountType.Code", ComparisonOperator.Equal, account.AccountType.Code));
         }
         //
         // Context,   Resources, EscrowAccount.AccountHolder.Identity.LastName, LIKE, CCCCCC%
@@ -203,10 +203,10 @@ namespace Welririx.Resources.Escrow {
         if ( account.AccountHolder.Identity.LastName.Length > 0 ) {
           if(account.AccountHolder.Identity.LastName.IndexOf("%")!=-1) {
             string lastNameEntered = account.AccountHolder.Identity.LastName;
-            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountHolder.Identity.LastName", (ComparisonOperator) 6, lastNameEntered));
+            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountHolder.Identity.LastName", ComparisonOperator.Like, lastNameEntered));
           }
           else {
-            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountHolder.Identity.LastName", (ComparisonOperator) 0x02, account.AccountHolder.Identity.LastName));
+            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountHolder.Identity.LastName", ComparisonOperator.Equal, account.AccountHolder.Identity.LastName));
           }
         }
         //
@@ -215,10 +215,10 @@ namespace Welririx.Resources.Escrow {
         if ( account.AccountHolder.Identity.FirstName.Length > 0 ) {
           if(account.AccountHolder.Identity.FirstName.IndexOf("%")!=-1) {
             string firstNameEntered = account.AccountHolder.Identity.FirstName;
-            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountHolder.Identity.FirstName", (ComparisonOperator) 6, firstNameEntered));
+            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountHolder.Identity.FirstName", ComparisonOperator.Like, firstNameEntered));
           }
           else {
-            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountHolder.Identity.FirstName", (ComparisonOperator) 0x02, account.AccountHolder.Identity.FirstName));
+            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountHolder.Identity.FirstName", ComparisonOperator.Equal, account.AccountHolder.Identity.FirstName));
           }
         }
 
@@ -226,7 +226,7 @@ namespace Welririx.Resources.Escrow {
         // Context,   Resources, EscrowAccount.AccountStatus, EQ, 1
         //
         if( account.AccountStatus != EscrowAccountStatus.All) {
-           operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountStatus", (ComparisonOperator) 0x02, account.AccountStatus));
+           operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountStatus", ComparisonOperator.Equal, account.AccountStatus));
         }
 
         //
@@ -234,27 +234,27 @@ namespace Welririx.Resources.Escrow {
         //
         if (fromStatDate!= System.DateTime.MinValue) {
           DBOperativeCollection innerOps = new DBOperativeCollection();
-          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountStatusDateTime", (ComparisonOperator) 0x0C, "null"));
-          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountStatusDateTime", (ComparisonOperator) 0x00, fromStatDate));
+          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountStatusDateTime", ComparisonOperator.IsNull, "null"));
+          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountStatusDateTime", ComparisonOperator.GreaterThanOrEqual, fromStatDate));
           operatives.Add(new IDOpNestCollection(innerOps, Concatinator.Or, Concatinator.And));
         }
 
         if (toStatDate!= System.DateTime.MinValue) {
           DBOperativeCollection innerOps = new DBOperativeCollection();
-          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountStatusDateTime", (ComparisonOperator) 0x0C, "null"));
-          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountStatusDateTime", (ComparisonOperator) 0x05, toStatDate));
+          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountStatusDateTime", ComparisonOperator.IsNull, "null"));
+          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountStatusDateTime", ComparisonOperator.LessThanOrEqual, toStatDate));
           operatives.Add(new IDOpNestCollection(innerOps, Concatinator.Or, Concatinator.And));
         }
         if (fromTransDate!= System.DateTime.MinValue) {
           DBOperativeCollection innerOps = new DBOperativeCollection();
-          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.LastTransactionDateTime", (ComparisonOperator) 0x0C, "null"));
-          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.LastTransactionDateTime", (ComparisonOperator) 0x00, fromTransDate));
+          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.LastTransactionDateTime", ComparisonOperator.IsNull, "null"));
+          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.LastTransactionDateTime", ComparisonOperator.GreaterThanOrEqual, fromTransDate));
           operatives.Add(new IDOpNestCollection(innerOps, Concatinator.Or, Concatinator.And));
         }
         if (toTransDate!= System.DateTime.MinValue) {
           DBOperativeCollection innerOps = new DBOperativeCollection();
-          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.LastTransactionDateTime", (ComparisonOperator) 0x0C, "null"));
-          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.LastTransactionDateTime", (ComparisonOperator) 0x05, toTransDate));
+          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.LastTransactionDateTime", ComparisonOperator.IsNull, "null"));
+          innerOps.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.LastTransactionDateTime", ComparisonOperator.LessThanOrEqual, toTransDate));
           operatives.Add(new IDOpNestCollection(innerOps, Concatinator.Or, Concatinator.And));
         }
         result = escrowAccounts.Load(operatives);
