@@ -190,8 +190,8 @@ namespace Welririx.Resources.Escrow{
                     etoPayment.CardExpirationDate = DateTime.MinValue;
                 }
 
-                EscrowWithdrawMethod lm = (EscrowWithdrawMethod)int.Parse(method);
-                switch(lm) {
+                EscrowWithdrawMethod withdrawMethod = (EscrowWithdrawMethod)int.Parse(method);
+                switch(withdrawMethod) {
                     case EscrowWithdrawMethod.Cash:
                         res = SwapView("uccPayment", PagePath + "/EscrowWithdrawCash.ascx");
                         break;

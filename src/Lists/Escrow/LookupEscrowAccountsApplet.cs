@@ -106,7 +106,7 @@ namespace Welririx.Resources.Escrow {
               IEscrowAccount[] escrowAccountsToDelete = new IEscrowAccount[grid.SelectedRows.Count];
               int[] rowKeys = new int[grid.SelectedRows.Count];
               int count = 0;
-              int count1 = 0;
+              int deleteIndex = 0;
               if((escrowAccountsToDelete!=null) && (rowKeys!= null)) {
                 foreach(GridState.GridRow row in grid.SelectedRows) {
                   rowKeys[count] = (int)row.Cells["gcAccountKey"].Value;
@@ -117,21 +117,21 @@ namespace Welririx.Resources.Escrow {
                 count = 0;
                 for(count = 0; count<rowKeys.Length; count++) {
                   if(rowKeys[count] == account.EscrowAccountKey) {
-                    escrowAccountsToDelete[count1] = account;
-                    count1++;
+                    escrowAccountsToDelete[deleteIndex] = account;
+                    deleteIndex++;
                     break;
                   }
                 }
               }
-              count1=0;
-              for(;count1<escrowAccountsToDelete.Length;count1++) {
-                if(escrowAccountsToDelete[count1] != null) { 
-                  accountNumber = escrowAccountsToDelete[count1].AccountNumber;
-                  result = escrowAccountsToDelete[count1].DeleteEscrowAccount();
+              deleteIndex=0;
+              for(;deleteIndex<escrowAccountsToDelete.Length;deleteIndex++) {
+                if(escrowAccountsToDelete[deleteIndex] != null) { 
+                  accountNumber = escrowAccountsToDelete[deleteIndex].AccountNumber;
+                  result = escrowAccountsToDelete[deleteIndex].DeleteEscrowAccount();
                   if (!result.IsSuccess) {    // bail out on a failure
                     break;
                   }
-                  escrowAccounts.Remove(escrowAccountsToDelete[count1]);
+                  escrowAccounts.Remove(escrowAccountsToDelete[deleteIndex]);
                 }
               }
               grid.Refresh(true);
@@ -184,8 +184,8 @@ namespace Welririx.Resources.Escrow {
         //
         if ( account.AccountNumber.Length > 0 ) {
           if(account.AccountNumber.IndexOf("%")!=-1) {
-            string lastNameEntered = account.AccountNumber;
-            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountNumber", ComparisonOperator.Like, lastNameEntered));
+            string accountNumberEntered = account.AccountNumber;
+            operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountNumber", ComparisonOperator.Like, accountNumberEntered));
           }
           else {
             operatives.Add(new IDOperativeByCommonID("Resources", "EscrowAccount.AccountNumber", ComparisonOperator.Equal, account.AccountNumber));

@@ -187,7 +187,7 @@ namespace Welririx.Resources.Escrow
 		{
 			Result r = Result.Success;	
 			
-			int selectedContactKey=1;
+			int selectedAccountKey=1;
 			GridState gState = (GridState)GetControlValueContaining ("gContacts");
 			if ( gState != null )
 			{
@@ -196,10 +196,10 @@ namespace Welririx.Resources.Escrow
 					OpenMessageBox(NOSELECTIONERROR);
 					return r;
 				}
-				selectedContactKey=int.Parse(((object)gState.SelectedKey).ToString());
+				selectedAccountKey=int.Parse(((object)gState.SelectedKey).ToString());
 			}
 
-			if ( selectedContactKey > 1 )
+			if ( selectedAccountKey > 1 )
 			{
 				IEscrowTransaction transaction = (IEscrowTransaction)CompList.GetByID( TRANSACTION );
 				IEscrowAccount escrow = (IEscrowAccount)CompList.GetByID( ESCROW );
@@ -211,7 +211,7 @@ namespace Welririx.Resources.Escrow
 						return r;
 					}
 
-                    r = escrow.TransferFunds(selectedContactKey,transaction);
+                    r = escrow.TransferFunds(selectedAccountKey,transaction);
 					if (r.IsSuccess)
 						r = CloseModalView(); 
 					else if (r.Severity == ResultSeverity.Error)

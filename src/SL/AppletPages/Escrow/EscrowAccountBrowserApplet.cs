@@ -68,8 +68,8 @@ namespace Welririx.Resources.Escrow {
 			IEscrowAccount oEscrowAccount = (IEscrowAccount)CompList.GetByID(ESCROW);
 			if (oEscrowAccount != null) {
 				// Launch the Escrow Infomation Viewer applet
-				int nContactKey = oEscrowAccount.EscrowAccountKey;
-				oResult = this.CallChildApplet("Welririx.Resources.Escrow.EscrowInformationViewerApplet", null, nContactKey);
+				int nAccountKey = oEscrowAccount.EscrowAccountKey;
+				oResult = this.CallChildApplet("Welririx.Resources.Escrow.EscrowInformationViewerApplet", null, nAccountKey);
 			}
 			return oResult;
 		}
