@@ -176,7 +176,7 @@ namespace Welririx.Resources.Escrow
 				IEscrowPayment escrowPayment = (IEscrowPayment)CompList.GetByID( PAYMENT );
 				if ( escrowPayment != null )
 				{
-					escrowPayment.PaymentAmount = (decimal)0;
+					escrowPayment.PaymentAmount = 0;
 					escrowPayment.Comments = "";
 					escrowPayment.CheckIssuingBank = "";
 					escrowPayment.CheckwriterID = "";

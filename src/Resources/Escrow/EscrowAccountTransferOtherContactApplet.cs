@@ -197,7 +197,7 @@ namespace Welririx.Resources.Escrow
 					OpenMessageBox(NOSELECTIONERROR);
 					return r;
 				}
-				selectedAccountKey=int.Parse(((object)gState.SelectedKey).ToString());
+				selectedAccountKey=int.Parse(gState.SelectedKey.ToString());
 			}
 
 			if ( selectedAccountKey > 1 )
@@ -206,7 +206,7 @@ namespace Welririx.Resources.Escrow
 				IEscrowAccount escrow = (IEscrowAccount)CompList.GetByID( ESCROW );
 				if ((transaction != null) && (escrow != null))
 				{
-					if (transaction.TransactionAmount == (decimal)0 )
+					if (transaction.TransactionAmount == 0 )
 					{
 						OpenMessageBox(ZeroTransferError);
 						return r;
